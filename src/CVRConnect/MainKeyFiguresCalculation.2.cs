@@ -1,0 +1,14 @@
+namespace CVRConnect
+{
+    public class MainKeyFiguresCalculation
+    {
+
+        public MainKeyFiguresCalculation()
+        {
+
+
+        }
+    }
+
+
+}
