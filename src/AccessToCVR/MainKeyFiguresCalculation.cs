@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace CVRConnect
 {
-    public class MainKeyFiguresCalculation
+    public partial class MainKeyFiguresCalculation
     {
         public List<DatahubSummaryDto> CalcSummaryFiguresSummed(List<Report> reportList)
         {

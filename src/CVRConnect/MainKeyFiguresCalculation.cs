@@ -6,6 +6,10 @@ namespace CVRConnect
 {
     public partial class MainKeyFiguresCalculation
     {
+        public MainKeyFiguresCalculation()
+        {
+        }
+
         public List<DatahubSummaryDto> CalcSummaryFiguresAverage(List<Report> reportList)
         {
             const int daysInYear = 360;

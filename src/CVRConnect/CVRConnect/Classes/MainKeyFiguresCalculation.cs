@@ -2,7 +2,7 @@ using System;
 
 namespace CVRConnect
 {
-    public class MainKeyFiguresCalculation
+    public partial class MainKeyFiguresCalculation
     {
         public DatahubDto CalcFigures(Report report, Data.Model.Company company)
         {

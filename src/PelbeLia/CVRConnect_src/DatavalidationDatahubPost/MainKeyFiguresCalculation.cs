@@ -2,9 +2,9 @@ using System;
 
 namespace CVRConnect
 {
-    public class MainKeyFiguresCalculation
+    public partial class MainKeyFiguresCalculation
     {
-        public DatahubSummaryDto CalcSummaryFigures(Report report, Company company)
+        public DatahubSummaryDto CalcSummaryFigures(Report report, Data.Model.Company company)
         {
             DatahubSummaryDto ds = new DatahubSummaryDto();
             ds.NumberOfEmployees = report.AverageNumberOfEmployees;
