@@ -324,11 +324,11 @@ namespace CVRConnect
                 else if (item.NoncurrentAssets != null && item.CurrentAssets != null)
                 {
                     figuresSummedData.Assets = figuresSummedData.Assets + (item.NoncurrentAssets + item.CurrentAssets);
-                    if (noncurrentAssetsCount == 0)
+                    if (assetsCount == 0)
                     {
                         figuresSummedData.Assets = (item.NoncurrentAssets + item.CurrentAssets);
                     }
-                    noncurrentAssetsCount++;
+                    assetsCount++;
                 }
                 if (item.Revenue != null)
                 {
