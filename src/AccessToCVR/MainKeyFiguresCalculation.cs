@@ -10,7 +10,7 @@ namespace CVRConnect
             int numberOfShares = 2;
 
             DatahubSummaryDto figuresSummedData = new DatahubSummaryDto();
-            figuresSummedData.EndDate = reportList[0].PeriodEnd;
+            if (reportList.Count > 0) figuresSummedData.EndDate = reportList[0].PeriodEnd;
 
             long financingCostsCount = 0;
             long yieldCount = 0;

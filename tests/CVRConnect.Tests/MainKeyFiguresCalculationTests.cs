@@ -103,6 +103,7 @@ namespace CVRConnect.Tests
             Assert.Equal(2, summed.AssetsCount);
             Assert.Equal(2, summed.ReturnOnAssetsCount);
             Assert.Equal(2, summed.ReportsPrYear);
+            Assert.Empty(_calculation.CalcSummaryFiguresSummed(new List<Report>()));
         }
 
         [Fact]
@@ -171,14 +172,13 @@ namespace CVRConnect.Tests
         }
 
         [Fact]
-        public void Calculations_ThrowOnMissingCvrNumberOrEmptyList()
+        public void Calculations_ThrowOnMissingCvrNumber()
         {
             var company = TestCompany();
             company.CvrNumber = null;
 
             Assert.Throws<InvalidOperationException>(() => _calculation.CalcFigures(new Report(), company));
             Assert.Throws<InvalidOperationException>(() => _calculation.CalcSummaryFigures(new Report(), company));
-            Assert.Throws<ArgumentOutOfRangeException>(() => _calculation.CalcSummaryFiguresSummed(new List<Report>()));
         }
     }
 }
