@@ -358,12 +358,12 @@ namespace CVRConnect
                 if (item.UltimoShorttermLiabilitiesOtherThanProvisions != null)
                 {
                     sumLiabilics = sumLiabilics + item.UltimoShorttermLiabilitiesOtherThanProvisions;
-                    timeCount++;
+                    if (item.UltimoLongtermLiabilitiesOtherThanProvisions == null) timeCount++;
                 }
                 if (item.PrimoShorttermLiabilitiesOtherThanProvisions != null)
                 {
                     sumLiabilics = sumLiabilics + item.PrimoShorttermLiabilitiesOtherThanProvisions;
-                    timeCount++;
+                    if (item.PrimoLongtermLiabilitiesOtherThanProvisions == null) timeCount++;
                 }
                 if (sumLiabilics != 0 && timeCount != 0)
                 {

@@ -459,12 +459,12 @@ namespace CVRConnect
                 if (report.UltimoShorttermLiabilitiesOtherThanProvisions != null)
                 {
                     workingCapitalAverageEndDateUltimoShorttermLiabilitiesOtherThanProvisions += report.UltimoShorttermLiabilitiesOtherThanProvisions;
-                    workingCapitalAverageEndDateUltimoShorttermLiabilitiesOtherThanProvisionsCount++;
+                    if (report.UltimoLongtermLiabilitiesOtherThanProvisions == null) workingCapitalAverageEndDateUltimoShorttermLiabilitiesOtherThanProvisionsCount++;
                 }
                 if (report.PrimoShorttermLiabilitiesOtherThanProvisions != null)
                 {
                     workingCapitalAverageEndDateUltimoShorttermLiabilitiesOtherThanProvisions += report.PrimoShorttermLiabilitiesOtherThanProvisions;
-                    workingCapitalAverageEndDateUltimoShorttermLiabilitiesOtherThanProvisionsCount++;
+                    if (report.PrimoLongtermLiabilitiesOtherThanProvisions == null) workingCapitalAverageEndDateUltimoShorttermLiabilitiesOtherThanProvisionsCount++;
                 }
                 if (workingCapitalAverageEndDateUltimoShorttermLiabilitiesOtherThanProvisions != 0 && workingCapitalAverageEndDateUltimoShorttermLiabilitiesOtherThanProvisionsCount != 0)
                     workingCapitalAverageEndDateUltimoShorttermLiabilitiesOtherThanProvisions =

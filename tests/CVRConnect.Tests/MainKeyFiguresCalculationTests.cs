@@ -24,6 +24,29 @@ namespace CVRConnect.Tests
             };
         }
 
+        // Debt of 100 + 50 at primo and 300 + 150 at ultimo: 300 on average over the two balances.
+        private static Report DebtReport()
+        {
+            return new Report
+            {
+                Revenue = 1900, Assets = 1000, ProfitLossFromOrdinaryActivitiesBeforeTax = 100, PrimoEquity = 600, UltimoEquity = 600,
+                PrimoLongtermLiabilitiesOtherThanProvisions = 100, PrimoShorttermLiabilitiesOtherThanProvisions = 50,
+                UltimoLongtermLiabilitiesOtherThanProvisions = 300, UltimoShorttermLiabilitiesOtherThanProvisions = 150,
+                FinancingCosts = 30, FinancingIncome = 20, ProfitLossFromOrdinaryOperatingActivities = 100, ShorttermReceivables = 1250
+            };
+        }
+
+        // The debt report, then profit/loss with primo equity only, then with both equities.
+        private static List<Report> DebtAndEquityReports()
+        {
+            return new List<Report>
+            {
+                DebtReport(),
+                new Report { ProfitLoss = 60, PrimoEquity = 300 },
+                new Report { ProfitLoss = 225, PrimoEquity = 400, UltimoEquity = 500 }
+            };
+        }
+
         [Fact]
         public void CalcFigures_CopiesCompanyAndAuditorAndDerivesIncomeAndAssets()
         {
@@ -66,6 +89,10 @@ namespace CVRConnect.Tests
             // 250 / 1.25 = 200 without VAT; 2000 / 200 = 10 turns a year; 365 / 10 = 36 days
             Assert.Equal(36, result.DaysCreditDebtors);
             Assert.Equal(0.25m, result.Gearing);
+
+            DatahubSummaryDto debt = _calculation.CalcSummaryFigures(DebtReport(), TestCompany());
+            Assert.Equal(0.3m, debt.NetDebt);
+            Assert.Equal(0.5m, debt.Gearing);
         }
 
         [Fact]
@@ -104,6 +131,10 @@ namespace CVRConnect.Tests
             Assert.Equal(2, summed.ReturnOnAssetsCount);
             Assert.Equal(2, summed.ReportsPrYear);
             Assert.Empty(_calculation.CalcSummaryFiguresSummed(new List<Report>()));
+
+            DatahubSummaryDto debt = _calculation.CalcSummaryFiguresSummed(DebtAndEquityReports())[0];
+            Assert.Equal(0.3m, debt.NetDebt);
+            Assert.Equal(0.5m, debt.Gearing);
         }
 
         [Fact]
@@ -152,6 +183,10 @@ namespace CVRConnect.Tests
             Assert.Equal(0.5m, average.ReturnOnEquity);
             Assert.Equal(2, average.ReportsPrYear);
             Assert.Null(_calculation.CalcSummaryFiguresAverage(new List<Report>()));
+
+            DatahubSummaryDto debt = _calculation.CalcSummaryFiguresAverage(DebtAndEquityReports())[0];
+            Assert.Equal(0.3m, debt.NetDebt);
+            Assert.Equal(0.5m, debt.Gearing);
         }
 
         [Fact]

@@ -66,12 +66,12 @@ namespace CVRConnect
             if (report.UltimoShorttermLiabilitiesOtherThanProvisions != null)
             {
                 averageLongtermDebt += report.UltimoShorttermLiabilitiesOtherThanProvisions;
-                count++;
+                if (report.UltimoLongtermLiabilitiesOtherThanProvisions == null) count++;
             }
             if (report.PrimoShorttermLiabilitiesOtherThanProvisions != null)
             {
                 averageLongtermDebt += report.PrimoShorttermLiabilitiesOtherThanProvisions;
-                count++;
+                if (report.PrimoLongtermLiabilitiesOtherThanProvisions == null) count++;
             }
             if (averageLongtermDebt != 0 && count != 0)
             {
