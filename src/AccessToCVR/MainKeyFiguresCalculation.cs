@@ -511,21 +511,21 @@ namespace CVRConnect
                         }
                         liquidityRatio2Count++;
                     }
+                }
 
-                    //Gælds stræng
-                    if (sumLiabilics != 0)
+                //Gælds stræng
+                if (sumLiabilics != 0)
+                {
+                    if (item.FinancingCosts != null)
                     {
-                        if (item.FinancingCosts != null)
+                        debt2 = debt2 + sumLiabilics;
+                        financingCosts = financingCosts + item.FinancingCosts;
+                        if (debtInterestCount == 0)
                         {
-                            debt2 = debt2 + sumLiabilics;
-                            financingCosts = financingCosts + item.FinancingCosts;
-                            if (debtInterestCount == 0)
-                            {
-                                debt2 = sumLiabilics;
-                                financingCosts = item.FinancingCosts;
-                            }
-                            debtInterestCount++;
+                            debt2 = sumLiabilics;
+                            financingCosts = item.FinancingCosts;
                         }
+                        debtInterestCount++;
                     }
                 }
                 //Likviditetsgrad1 = Likvider/kortfristgæld = (Likvider + Kortfristetgæld)

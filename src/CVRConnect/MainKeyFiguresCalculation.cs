@@ -555,18 +555,18 @@ namespace CVRConnect
                         }
                         liquidityRatio2AverageCount++;
                     }
+                }
 
-                    if (workingCapitalAverageEndDateUltimoShorttermLiabilitiesOtherThanProvisions != 0 && report.FinancingCosts != null)
+                if (workingCapitalAverageEndDateUltimoShorttermLiabilitiesOtherThanProvisions != 0 && report.FinancingCosts != null)
+                {
+                    debtInterestEndDateLiabilitiesOtherThanProvisions += workingCapitalAverageEndDateUltimoShorttermLiabilitiesOtherThanProvisions;
+                    debtInterestEndDateFinancingCosts += report.FinancingCosts;
+                    if (debtInterestAverageCount == 0)
                     {
-                        debtInterestEndDateLiabilitiesOtherThanProvisions += workingCapitalAverageEndDateUltimoShorttermLiabilitiesOtherThanProvisions;
-                        debtInterestEndDateFinancingCosts += report.FinancingCosts;
-                        if (debtInterestAverageCount == 0)
-                        {
-                            debtInterestEndDateLiabilitiesOtherThanProvisions = workingCapitalAverageEndDateUltimoShorttermLiabilitiesOtherThanProvisions;
-                            debtInterestEndDateFinancingCosts = report.FinancingCosts;
-                        }
-                        debtInterestAverageCount++;
+                        debtInterestEndDateLiabilitiesOtherThanProvisions = workingCapitalAverageEndDateUltimoShorttermLiabilitiesOtherThanProvisions;
+                        debtInterestEndDateFinancingCosts = report.FinancingCosts;
                     }
+                    debtInterestAverageCount++;
                 }
                 if (report.UltimoShorttermLiabilitiesOtherThanProvisions != null)
                 {

@@ -93,6 +93,7 @@ namespace CVRConnect.Tests
             DatahubSummaryDto debt = _calculation.CalcSummaryFigures(DebtReport(), TestCompany());
             Assert.Equal(0.3m, debt.NetDebt);
             Assert.Equal(0.5m, debt.Gearing);
+            Assert.Equal(0.1m, debt.DebtInterest);
         }
 
         [Fact]
@@ -135,6 +136,7 @@ namespace CVRConnect.Tests
             DatahubSummaryDto debt = _calculation.CalcSummaryFiguresSummed(DebtAndEquityReports())[0];
             Assert.Equal(0.3m, debt.NetDebt);
             Assert.Equal(0.5m, debt.Gearing);
+            Assert.Equal(0.1m, debt.DebtInterest);
         }
 
         [Fact]
@@ -187,6 +189,7 @@ namespace CVRConnect.Tests
             DatahubSummaryDto debt = _calculation.CalcSummaryFiguresAverage(DebtAndEquityReports())[0];
             Assert.Equal(0.3m, debt.NetDebt);
             Assert.Equal(0.5m, debt.Gearing);
+            Assert.Equal(0.1m, debt.DebtInterest);
         }
 
         [Fact]

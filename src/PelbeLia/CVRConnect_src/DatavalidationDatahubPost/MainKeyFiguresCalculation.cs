@@ -113,16 +113,16 @@ namespace CVRConnect
                 ds.ReturnOnEquity = (decimal?)report.ProfitLossFromOrdinaryActivitiesBeforeTax / (((decimal)report.PrimoEquity + (decimal)report.UltimoEquity) / 2);
             }
 
+            if(averageLongtermDebt != 0 && averageLongtermDebt != null)
+            {
+                if(report.FinancingCosts != null && report.FinancingCosts != 0)
+                {
+                    ds.DebtInterest = (decimal)report.FinancingCosts / (decimal)averageLongtermDebt;
+                }
+            }
             if(report.LongtermInvestmentsAndReceivables != null &&
                 report.LongtermInvestmentsAndReceivables != 0)
             {
-                if(averageLongtermDebt != 0 && averageLongtermDebt != null)
-                {
-                    if(report.FinancingCosts != null && report.FinancingCosts != 0)
-                    {
-                        ds.DebtInterest = (decimal)report.FinancingCosts / (decimal)averageLongtermDebt;
-                    }
-                }
                 if(report.UltimoShorttermLiabilitiesOtherThanProvisions != null &&
                     report.UltimoShorttermLiabilitiesOtherThanProvisions != 0)
                 {
