@@ -678,7 +678,7 @@ namespace CVRConnect
             figuresSummedData.LiquidityRatio1 = (decimal?)cashAndSortCash / debtShortterm1;
             figuresSummedData.WorkingCapital = currentAssets1 - debt3;
             figuresSummedData.Gearing = (decimal?)ultimoEquity2 / debt4;
-            figuresSummedData.DaysCreditDebtors = 365 / (revenue4 / daysCreditor);
+            figuresSummedData.DaysCreditDebtors = (long?)(365 / ((decimal?)revenue4 / daysCreditor));
             figuresSummedData.ReportsPrYear = reportList.Count;
             figuresSummedData.EbitdaMargin = (decimal?)ResultBefAfskrivRent / revenue5;
             figuresSummedData.DividendYield = (decimal?)dividendYield / contributedCapital;

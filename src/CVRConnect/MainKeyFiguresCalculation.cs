@@ -1346,7 +1346,7 @@ namespace CVRConnect
             if (workingCapitalAverageEndDateCurrentAssets != null && workingCapitalAverageEndDateShorttermLiabilitiesOtherThanProvisions != null && workingCapitalCount != 0) summary.WorkingCapitalAverageCount++;
             summary.Gearing = (decimal?)gearingAverageEndDateLongtermInterestBearingDebt / gearingAverageEndDateEquity;
             if (gearingAverageEndDateLongtermInterestBearingDebt != null && gearingAverageEndDateEquity != null) summary.GearingAverageCount++;
-            summary.DaysCreditDebtors = 365 / (daysCreditDebtorsEndDateRevenue / daysCreditDebtorsEndDateShorttermReceivables);
+            summary.DaysCreditDebtors = (long?)(365 / ((decimal?)daysCreditDebtorsEndDateRevenue / daysCreditDebtorsEndDateShorttermReceivables));
             if (daysCreditDebtorsEndDateRevenue != null && daysCreditDebtorsEndDateShorttermReceivables != null) summary.DaysCreditDebtorsAverageCount++;
             summary.ReportsPrYear = reportList.Count;
             summary.ReportsPrYearAverageCount++;

@@ -94,6 +94,8 @@ namespace CVRConnect.Tests
             Assert.Equal(0.3m, debt.NetDebt);
             Assert.Equal(0.5m, debt.Gearing);
             Assert.Equal(0.1m, debt.DebtInterest);
+            // 1250 / 1.25 = 1000 without VAT; 1900 / 1000 = 1.9 turns a year; 365 / 1.9 = 192 days
+            Assert.Equal(192, debt.DaysCreditDebtors);
         }
 
         [Fact]
@@ -137,6 +139,7 @@ namespace CVRConnect.Tests
             Assert.Equal(0.3m, debt.NetDebt);
             Assert.Equal(0.5m, debt.Gearing);
             Assert.Equal(0.1m, debt.DebtInterest);
+            Assert.Equal(192, debt.DaysCreditDebtors);
         }
 
         [Fact]
@@ -190,6 +193,7 @@ namespace CVRConnect.Tests
             Assert.Equal(0.3m, debt.NetDebt);
             Assert.Equal(0.5m, debt.Gearing);
             Assert.Equal(0.1m, debt.DebtInterest);
+            Assert.Equal(192, debt.DaysCreditDebtors);
         }
 
         [Fact]

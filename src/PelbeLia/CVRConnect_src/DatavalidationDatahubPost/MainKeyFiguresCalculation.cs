@@ -156,7 +156,7 @@ namespace CVRConnect
                 if (Convert.ToInt64(report.Revenue / receivablesAdjusted) != 0)
                 {
                     ds.DaysCreditDebtors = 
-                        365 / (report.Revenue / receivablesAdjusted);
+                        (long?)(365 / ((decimal?)report.Revenue / receivablesAdjusted));
                 }
             }
             return ds;
