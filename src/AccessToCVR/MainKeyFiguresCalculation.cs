@@ -483,7 +483,7 @@ namespace CVRConnect
                     returnOnEquityCount++;
                 }
                 //Ordinært Resultat / Balancesum
-                if (item.ProfitLossFromOrdinaryActivitiesBeforeTax != null && item.PrimoEquity != null && item.UltimoEquity != null)
+                if (item.ProfitLoss != null && item.PrimoEquity != null && item.UltimoEquity != null)
                 {
                     primoEquity1 = primoEquity1 + item.PrimoEquity;
                     ultimoEquity1 = ultimoEquity1 + item.UltimoEquity;

@@ -719,10 +719,10 @@ namespace CVRConnect
                     {
                         if (report.PrimoEquity != null)
                         {
-                            if (report.UltimoEquity != null) avgPrimoEquity = report.PrimoEquity;
+                            avgPrimoEquity = report.PrimoEquity;
                         }
                         else if (report.UltimoEquity != null) avgPrimoEquity = report.UltimoEquity;
-                        if (report.UltimoEquity != null) avgUltimoEquity = report.UltimoEquity;
+                        avgUltimoEquity = report.UltimoEquity ?? 0;
                         avgResult = report.ProfitLoss;
                     }
                     returnOnEquityProfitLossCount++;

@@ -140,6 +140,8 @@ namespace CVRConnect.Tests
             Assert.Equal(0.5m, debt.Gearing);
             Assert.Equal(0.1m, debt.DebtInterest);
             Assert.Equal(192, debt.DaysCreditDebtors);
+            // Only the last report has profit/loss and both equities: 225 / ((400 + 500) / 2)
+            Assert.Equal(0.5m, debt.ReturnOnEquityProfitLoss);
         }
 
         [Fact]
@@ -194,6 +196,8 @@ namespace CVRConnect.Tests
             Assert.Equal(0.5m, debt.Gearing);
             Assert.Equal(0.1m, debt.DebtInterest);
             Assert.Equal(192, debt.DaysCreditDebtors);
+            // (60 + 225) / ((300 + 400 + 500) / 2)
+            Assert.Equal(0.475m, debt.ReturnOnEquityProfitLoss);
         }
 
         [Fact]
