@@ -780,10 +780,10 @@ namespace CVRConnect
                 {
                     if (report.FinancingIncome != null)
                     {
-                        interestCoverageRatioAverageEndDateOtherFinanceIncome += report.OtherFinanceIncome;
+                        interestCoverageRatioAverageEndDateOtherFinanceIncome += report.FinancingIncome;
                         if (otherFinanceIncomeCount == 0)
                         {
-                            interestCoverageRatioAverageEndDateOtherFinanceIncome = report.OtherFinanceIncome;
+                            interestCoverageRatioAverageEndDateOtherFinanceIncome = report.FinancingIncome;
                         }
                         otherFinanceIncomeCount++;
                     }

@@ -198,6 +198,8 @@ namespace CVRConnect.Tests
             Assert.Equal(192, debt.DaysCreditDebtors);
             // (60 + 225) / ((300 + 400 + 500) / 2)
             Assert.Equal(0.475m, debt.ReturnOnEquityProfitLoss);
+            // (financing income 20 + operating profit 100) / financing costs 30
+            Assert.Equal(4m, debt.InterestCoverageRatio);
         }
 
         [Fact]
