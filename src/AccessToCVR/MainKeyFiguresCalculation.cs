@@ -664,6 +664,32 @@ namespace CVRConnect
                     interestCoverageRatioCount++;
                 }
             }
+            if (return1 == 0) return1 = null;
+            if (return3 == 0) return3 = null;
+            if (asset1 == 0) asset1 = null;
+            if (asset2 == 0) asset2 = null;
+            if (equity1 == 0) equity1 = null;
+            if (revenue2 == 0) revenue2 = null;
+            if (revenue3 == 0) revenue3 = null;
+            if (primoEquity + ultimoEquity == 0)
+            {
+                primoEquity = null;
+                ultimoEquity = null;
+            }
+            if (primoEquity1 + ultimoEquity1 == 0)
+            {
+                primoEquity1 = null;
+                ultimoEquity1 = null;
+            }
+            if (debtShortterm == 0) debtShortterm = null;
+            if (debtShortterm1 == 0) debtShortterm1 = null;
+            if (debt4 == 0) debt4 = null;
+            if (revenue5 == 0) revenue5 = null;
+            if (contributedCapital == 0) contributedCapital = null;
+            if (ultimoEquity3 == 0) ultimoEquity3 = null;
+            if (revenue6 == 0) revenue6 = null;
+            if (financingCosts2 == 0) financingCosts2 = null;
+
             figuresSummedData.ReturnOnAssets = (decimal?)return2 / (decimal?)return1;
             figuresSummedData.ReturnOnOperatingActAssets = (decimal?)return4 / return3;
             figuresSummedData.AssetTurnoverRatio = (decimal?)revenue1 / asset1;

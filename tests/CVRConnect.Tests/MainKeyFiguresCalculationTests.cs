@@ -177,6 +177,21 @@ namespace CVRConnect.Tests
         }
 
         [Fact]
+        public void CalcSummaryFiguresSummed_ZeroDenominatorLeavesRatioEmpty()
+        {
+            var reports = new List<Report>
+            {
+                new Report { Revenue = 0, ProfitLossFromOrdinaryActivitiesBeforeTax = 10, CashAndCashEquivalents = 100, UltimoShorttermLiabilitiesOtherThanProvisions = 0 }
+            };
+
+            DatahubSummaryDto summed = _calculation.CalcSummaryFiguresSummed(reports)[0];
+
+            Assert.Null(summed.OperatingMargin);
+            Assert.Null(summed.LiquidityRatio1);
+            Assert.Equal(100, summed.CashAndCashEquivalents);
+        }
+
+        [Fact]
         public void CalcSummaryFiguresAverage_AveragesFiguresOverReports()
         {
             List<DatahubSummaryDto> result = _calculation.CalcSummaryFiguresAverage(TwoReports());
