@@ -386,7 +386,7 @@ namespace CVRConnect
                         returnOnAssetsCount++;
                     }
                     //Resultat for ordinær drift / Balancesum
-                    if (item.ProfitLossFromOrdinaryOperatingActivities != null && item.PrimoEquity != null && item.UltimoEquity != null)
+                    if (item.ProfitLossFromOrdinaryOperatingActivities != null)
                     {
                         return3 = return3 + item.Assets;
                         return4 = return4 + item.ProfitLossFromOrdinaryOperatingActivities;

@@ -1204,6 +1204,7 @@ namespace CVRConnect
                         }
                         longtermAssetFinancingLongtermLiabilitiesCount++;
                     }
+                    longtermAssetFinancingCount++;
                 }
             }
             summary.FinancingCosts = summary.FinancingCosts / financingCostsCount;
