@@ -7,7 +7,7 @@ namespace CVRConnect
     {
         public List<DatahubSummaryDto> CalcSummaryFiguresSummed(List<Report> reportList)
         {
-            int numberOfShares = 2;
+            int numberOfBalances = 2;
 
             DatahubSummaryDto figuresSummedData = new DatahubSummaryDto();
             if (reportList.Count > 0) figuresSummedData.EndDate = reportList[0].PeriodEnd;
@@ -53,8 +53,8 @@ namespace CVRConnect
             long? asset2 = null;
             long? debt1 = null;
             decimal solidityRatioCount = 0;
-            long? equity1 = null;
             long? asset3 = null;
+            long? equity1 = null;
             decimal operatingMarginCount = 0;
             long? revenue2 = null;
             long? profitLoss1 = null;
@@ -84,8 +84,8 @@ namespace CVRConnect
             long? debt3 = null;
 
             decimal gearingCount = 0;
-            long? ultimoEquity2 = null;
             long? debt4 = null;
+            long? ultimoEquity2 = null;
 
             long daysCreditDebtorsCount = 0;
             long? daysCreditor = null;
@@ -429,12 +429,12 @@ namespace CVRConnect
                     // der er finansieret af egenkapitalen fra soliditetsgrad
                     if (item.UltimoEquity != null)
                     {
-                        equity1 = equity1 + item.Assets;
-                        asset3 = asset3 + item.UltimoEquity;
+                        asset3 = asset3 + item.Assets;
+                        equity1 = equity1 + item.UltimoEquity;
                         if (solidityRatioCount == 0)
                         {
-                            equity1 = item.Assets;
-                            asset3 = item.UltimoEquity;
+                            asset3 = item.Assets;
+                            equity1 = item.UltimoEquity;
                         }
                         solidityRatioCount++;
                     }
@@ -561,12 +561,12 @@ namespace CVRConnect
                 //Gearing = Gæld / Equity
                 if (sumLiabilics != 0 && item.UltimoEquity != null)
                 {
-                    ultimoEquity2 = ultimoEquity2 + sumLiabilics;
-                    debt4 = debt4 + item.UltimoEquity;
+                    debt4 = debt4 + sumLiabilics;
+                    ultimoEquity2 = ultimoEquity2 + item.UltimoEquity;
                     if (gearingCount == 0)
                     {
-                        ultimoEquity2 = sumLiabilics;
-                        debt4 = item.UltimoEquity;
+                        debt4 = sumLiabilics;
+                        ultimoEquity2 = item.UltimoEquity;
                     }
                     gearingCount++;
                 }
@@ -668,7 +668,7 @@ namespace CVRConnect
             if (return3 == 0) return3 = null;
             if (asset1 == 0) asset1 = null;
             if (asset2 == 0) asset2 = null;
-            if (equity1 == 0) equity1 = null;
+            if (asset3 == 0) asset3 = null;
             if (revenue2 == 0) revenue2 = null;
             if (revenue3 == 0) revenue3 = null;
             if (primoEquity + ultimoEquity == 0)
@@ -683,7 +683,7 @@ namespace CVRConnect
             }
             if (debtShortterm == 0) debtShortterm = null;
             if (debtShortterm1 == 0) debtShortterm1 = null;
-            if (debt4 == 0) debt4 = null;
+            if (ultimoEquity2 == 0) ultimoEquity2 = null;
             if (revenue5 == 0) revenue5 = null;
             if (contributedCapital == 0) contributedCapital = null;
             if (ultimoEquity3 == 0) ultimoEquity3 = null;
@@ -694,16 +694,16 @@ namespace CVRConnect
             figuresSummedData.ReturnOnOperatingActAssets = (decimal?)return4 / return3;
             figuresSummedData.AssetTurnoverRatio = (decimal?)revenue1 / asset1;
             figuresSummedData.NetDebt = (decimal?)debt1 / asset2;
-            figuresSummedData.SolidityRatio = (decimal?)asset3 / equity1;
+            figuresSummedData.SolidityRatio = (decimal?)equity1 / asset3;
             figuresSummedData.OperatingMargin = (decimal?)profitLoss1 / revenue2;
             figuresSummedData.OperatingMarginOperatingAkt = (decimal?)profitLoss2 / revenue3;
-            figuresSummedData.ReturnOnEquity = (decimal?)profitLoss3 / ((decimal?)(primoEquity + ultimoEquity) / numberOfShares);
-            figuresSummedData.ReturnOnEquityProfitLoss = (decimal?)profitLoss4 / ((decimal?)(primoEquity1 + ultimoEquity1) / numberOfShares);
+            figuresSummedData.ReturnOnEquity = (decimal?)profitLoss3 / ((decimal?)(primoEquity + ultimoEquity) / numberOfBalances);
+            figuresSummedData.ReturnOnEquityProfitLoss = (decimal?)profitLoss4 / ((decimal?)(primoEquity1 + ultimoEquity1) / numberOfBalances);
             figuresSummedData.LiquidityRatio2 = (decimal?)investmentsAndReceivables / debtShortterm;
             figuresSummedData.DebtInterest = (decimal?)financingCosts / debt2;
             figuresSummedData.LiquidityRatio1 = (decimal?)cashAndSortCash / debtShortterm1;
             figuresSummedData.WorkingCapital = currentAssets1 - debt3;
-            figuresSummedData.Gearing = (decimal?)ultimoEquity2 / debt4;
+            figuresSummedData.Gearing = (decimal?)debt4 / ultimoEquity2;
             figuresSummedData.DaysCreditDebtors = (long?)(365 / ((decimal?)revenue4 / daysCreditor));
             figuresSummedData.ReportsPrYear = reportList.Count;
             figuresSummedData.EbitdaMargin = (decimal?)ResultBefAfskrivRent / revenue5;
