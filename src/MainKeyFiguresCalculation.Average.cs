@@ -443,33 +443,31 @@ namespace CVRConnect
 
                 //Beregning af gennemsnits ting
 
-                var workingCapitalAverageEndDateUltimoShorttermLiabilitiesOtherThanProvisionsCount = 0L;
+                var balanceDatesCount = 0L;
 
-                long? workingCapitalAverageEndDateUltimoShorttermLiabilitiesOtherThanProvisions = 0L;
+                long? averageLiabilities = 0L;
                 if (report.PrimoLongtermLiabilitiesOtherThanProvisions != null)
                 {
-                    workingCapitalAverageEndDateUltimoShorttermLiabilitiesOtherThanProvisions += report.PrimoLongtermLiabilitiesOtherThanProvisions;
-                    workingCapitalAverageEndDateUltimoShorttermLiabilitiesOtherThanProvisionsCount++;
+                    averageLiabilities += report.PrimoLongtermLiabilitiesOtherThanProvisions;
+                    balanceDatesCount++;
                 }
                 if (report.UltimoLongtermLiabilitiesOtherThanProvisions != null)
                 {
-                    workingCapitalAverageEndDateUltimoShorttermLiabilitiesOtherThanProvisions += report.UltimoLongtermLiabilitiesOtherThanProvisions;
-                    workingCapitalAverageEndDateUltimoShorttermLiabilitiesOtherThanProvisionsCount++;
+                    averageLiabilities += report.UltimoLongtermLiabilitiesOtherThanProvisions;
+                    balanceDatesCount++;
                 }
                 if (report.UltimoShorttermLiabilitiesOtherThanProvisions != null)
                 {
-                    workingCapitalAverageEndDateUltimoShorttermLiabilitiesOtherThanProvisions += report.UltimoShorttermLiabilitiesOtherThanProvisions;
-                    if (report.UltimoLongtermLiabilitiesOtherThanProvisions == null) workingCapitalAverageEndDateUltimoShorttermLiabilitiesOtherThanProvisionsCount++;
+                    averageLiabilities += report.UltimoShorttermLiabilitiesOtherThanProvisions;
+                    if (report.UltimoLongtermLiabilitiesOtherThanProvisions == null) balanceDatesCount++;
                 }
                 if (report.PrimoShorttermLiabilitiesOtherThanProvisions != null)
                 {
-                    workingCapitalAverageEndDateUltimoShorttermLiabilitiesOtherThanProvisions += report.PrimoShorttermLiabilitiesOtherThanProvisions;
-                    if (report.PrimoLongtermLiabilitiesOtherThanProvisions == null) workingCapitalAverageEndDateUltimoShorttermLiabilitiesOtherThanProvisionsCount++;
+                    averageLiabilities += report.PrimoShorttermLiabilitiesOtherThanProvisions;
+                    if (report.PrimoLongtermLiabilitiesOtherThanProvisions == null) balanceDatesCount++;
                 }
-                if (workingCapitalAverageEndDateUltimoShorttermLiabilitiesOtherThanProvisions != 0 && workingCapitalAverageEndDateUltimoShorttermLiabilitiesOtherThanProvisionsCount != 0)
-                    workingCapitalAverageEndDateUltimoShorttermLiabilitiesOtherThanProvisions =
-                        workingCapitalAverageEndDateUltimoShorttermLiabilitiesOtherThanProvisions /
-                        workingCapitalAverageEndDateUltimoShorttermLiabilitiesOtherThanProvisionsCount;
+                if (averageLiabilities != 0 && balanceDatesCount != 0)
+                    averageLiabilities = averageLiabilities / balanceDatesCount;
                 if (report.Assets != null)
                 {
                     if (report.ProfitLossFromOrdinaryActivitiesBeforeTax != null)
@@ -495,11 +493,11 @@ namespace CVRConnect
                         assetTurnoverRatioOneAverageCount++;
                     }
                     netDebtEndDateAssets += report.Assets;
-                    netDebtEndDateLiabilitiesOtherThanProvisions += workingCapitalAverageEndDateUltimoShorttermLiabilitiesOtherThanProvisions;
+                    netDebtEndDateLiabilitiesOtherThanProvisions += averageLiabilities;
                     if (netDebtAverageCount == 0)
                     {
                         netDebtEndDateAssets = report.Assets;
-                        netDebtEndDateLiabilitiesOtherThanProvisions = workingCapitalAverageEndDateUltimoShorttermLiabilitiesOtherThanProvisions;
+                        netDebtEndDateLiabilitiesOtherThanProvisions = averageLiabilities;
                     }
                     netDebtAverageCount++;
                     if (report.UltimoEquity != null)
@@ -557,13 +555,13 @@ namespace CVRConnect
                     }
                 }
 
-                if (workingCapitalAverageEndDateUltimoShorttermLiabilitiesOtherThanProvisions != 0 && report.FinancingCosts != null)
+                if (averageLiabilities != 0 && report.FinancingCosts != null)
                 {
-                    debtInterestEndDateLiabilitiesOtherThanProvisions += workingCapitalAverageEndDateUltimoShorttermLiabilitiesOtherThanProvisions;
+                    debtInterestEndDateLiabilitiesOtherThanProvisions += averageLiabilities;
                     debtInterestEndDateFinancingCosts += report.FinancingCosts;
                     if (debtInterestAverageCount == 0)
                     {
-                        debtInterestEndDateLiabilitiesOtherThanProvisions = workingCapitalAverageEndDateUltimoShorttermLiabilitiesOtherThanProvisions;
+                        debtInterestEndDateLiabilitiesOtherThanProvisions = averageLiabilities;
                         debtInterestEndDateFinancingCosts = report.FinancingCosts;
                     }
                     debtInterestAverageCount++;
@@ -595,13 +593,13 @@ namespace CVRConnect
                     }
                 }
 
-                if (workingCapitalAverageEndDateUltimoShorttermLiabilitiesOtherThanProvisions != 0 && report.UltimoEquity != null)
+                if (averageLiabilities != 0 && report.UltimoEquity != null)
                 {
-                    gearingAverageEndDateLongtermInterestBearingDebt += workingCapitalAverageEndDateUltimoShorttermLiabilitiesOtherThanProvisions;
+                    gearingAverageEndDateLongtermInterestBearingDebt += averageLiabilities;
                     gearingAverageEndDateEquity += report.UltimoEquity;
                     if (gearingAverageCount == 0)
                     {
-                        gearingAverageEndDateLongtermInterestBearingDebt = workingCapitalAverageEndDateUltimoShorttermLiabilitiesOtherThanProvisions;
+                        gearingAverageEndDateLongtermInterestBearingDebt = averageLiabilities;
                         gearingAverageEndDateEquity = report.UltimoEquity;
                     }
                     gearingAverageCount++;

@@ -51,31 +51,31 @@ namespace CVRConnect
                 ds.Assets = report.Assets;
             }
 
-            long? averageLongtermDebt = 0;
-            long count = 0;
+            long? averageLiabilities = 0;
+            long balanceDatesCount = 0;
             if (report.PrimoLongtermLiabilitiesOtherThanProvisions != null)
             {
-                averageLongtermDebt += report.PrimoLongtermLiabilitiesOtherThanProvisions;
-                count++;
+                averageLiabilities += report.PrimoLongtermLiabilitiesOtherThanProvisions;
+                balanceDatesCount++;
             }
             if (report.UltimoLongtermLiabilitiesOtherThanProvisions != null)
             {
-                averageLongtermDebt += report.UltimoLongtermLiabilitiesOtherThanProvisions;
-                count++;
+                averageLiabilities += report.UltimoLongtermLiabilitiesOtherThanProvisions;
+                balanceDatesCount++;
             }
             if (report.UltimoShorttermLiabilitiesOtherThanProvisions != null)
             {
-                averageLongtermDebt += report.UltimoShorttermLiabilitiesOtherThanProvisions;
-                if (report.UltimoLongtermLiabilitiesOtherThanProvisions == null) count++;
+                averageLiabilities += report.UltimoShorttermLiabilitiesOtherThanProvisions;
+                if (report.UltimoLongtermLiabilitiesOtherThanProvisions == null) balanceDatesCount++;
             }
             if (report.PrimoShorttermLiabilitiesOtherThanProvisions != null)
             {
-                averageLongtermDebt += report.PrimoShorttermLiabilitiesOtherThanProvisions;
-                if (report.PrimoLongtermLiabilitiesOtherThanProvisions == null) count++;
+                averageLiabilities += report.PrimoShorttermLiabilitiesOtherThanProvisions;
+                if (report.PrimoLongtermLiabilitiesOtherThanProvisions == null) balanceDatesCount++;
             }
-            if (averageLongtermDebt != 0 && count != 0)
+            if (averageLiabilities != 0 && balanceDatesCount != 0)
             {
-                averageLongtermDebt = averageLongtermDebt / count;
+                averageLiabilities = averageLiabilities / balanceDatesCount;
             }
 
 
@@ -86,9 +86,9 @@ namespace CVRConnect
                 {
                     ds.AssetTurnoverRatio = (decimal)report.Revenue / (decimal)ds.Assets;
                 }
-                if (averageLongtermDebt != 0 && averageLongtermDebt != null)
+                if (averageLiabilities != 0 && averageLiabilities != null)
                 {
-                    ds.NetDebt = (decimal)averageLongtermDebt / (decimal)ds.Assets;
+                    ds.NetDebt = (decimal)averageLiabilities / (decimal)ds.Assets;
                 }
                 if (report.UltimoEquity != null && report.UltimoEquity != 0)
                 {
@@ -113,11 +113,11 @@ namespace CVRConnect
                 ds.ReturnOnEquity = (decimal?)report.ProfitLossFromOrdinaryActivitiesBeforeTax / (((decimal)report.PrimoEquity + (decimal)report.UltimoEquity) / 2);
             }
 
-            if(averageLongtermDebt != 0 && averageLongtermDebt != null)
+            if(averageLiabilities != 0 && averageLiabilities != null)
             {
                 if(report.FinancingCosts != null && report.FinancingCosts != 0)
                 {
-                    ds.DebtInterest = (decimal)report.FinancingCosts / (decimal)averageLongtermDebt;
+                    ds.DebtInterest = (decimal)report.FinancingCosts / (decimal)averageLiabilities;
                 }
             }
             if(report.LongtermInvestmentsAndReceivables != null &&
@@ -144,9 +144,9 @@ namespace CVRConnect
                 }
             }
 
-            if(averageLongtermDebt != null && report.UltimoEquity != null && averageLongtermDebt != 0 && report.UltimoEquity != 0)
+            if(averageLiabilities != null && report.UltimoEquity != null && averageLiabilities != 0 && report.UltimoEquity != 0)
             {
-                ds.Gearing = (decimal)averageLongtermDebt / (decimal)report.UltimoEquity;
+                ds.Gearing = (decimal)averageLiabilities / (decimal)report.UltimoEquity;
             }
 
             long? receivablesAdjusted = Convert.ToInt64((double?)report.ShorttermReceivables / 1.25);

@@ -343,31 +343,31 @@ namespace CVRConnect
                 //*******************************************************************
                 //Nøgletal
                 //*******************************************************************
-                long? sumLiabilics = 0;
-                long timeCount = 0;
+                long? averageLiabilities = 0;
+                long balanceDatesCount = 0;
                 if (item.PrimoLongtermLiabilitiesOtherThanProvisions != null)
                 {
-                    sumLiabilics = sumLiabilics + item.PrimoLongtermLiabilitiesOtherThanProvisions;
-                    timeCount++;
+                    averageLiabilities = averageLiabilities + item.PrimoLongtermLiabilitiesOtherThanProvisions;
+                    balanceDatesCount++;
                 }
                 if (item.UltimoLongtermLiabilitiesOtherThanProvisions != null)
                 {
-                    sumLiabilics = sumLiabilics + item.UltimoLongtermLiabilitiesOtherThanProvisions;
-                    timeCount++;
+                    averageLiabilities = averageLiabilities + item.UltimoLongtermLiabilitiesOtherThanProvisions;
+                    balanceDatesCount++;
                 }
                 if (item.UltimoShorttermLiabilitiesOtherThanProvisions != null)
                 {
-                    sumLiabilics = sumLiabilics + item.UltimoShorttermLiabilitiesOtherThanProvisions;
-                    if (item.UltimoLongtermLiabilitiesOtherThanProvisions == null) timeCount++;
+                    averageLiabilities = averageLiabilities + item.UltimoShorttermLiabilitiesOtherThanProvisions;
+                    if (item.UltimoLongtermLiabilitiesOtherThanProvisions == null) balanceDatesCount++;
                 }
                 if (item.PrimoShorttermLiabilitiesOtherThanProvisions != null)
                 {
-                    sumLiabilics = sumLiabilics + item.PrimoShorttermLiabilitiesOtherThanProvisions;
-                    if (item.PrimoLongtermLiabilitiesOtherThanProvisions == null) timeCount++;
+                    averageLiabilities = averageLiabilities + item.PrimoShorttermLiabilitiesOtherThanProvisions;
+                    if (item.PrimoLongtermLiabilitiesOtherThanProvisions == null) balanceDatesCount++;
                 }
-                if (sumLiabilics != 0 && timeCount != 0)
+                if (averageLiabilities != 0 && balanceDatesCount != 0)
                 {
-                    sumLiabilics = sumLiabilics / timeCount;
+                    averageLiabilities = averageLiabilities / balanceDatesCount;
                 }
 
                 //Udnyttelsesgrad
@@ -417,11 +417,11 @@ namespace CVRConnect
 
                     // Netto Gæld vs Balancesum. Netto gæld er lån - (Likvider + værdipapirer)
                     asset2 = asset2 + item.Assets;
-                    debt1 = debt1 + sumLiabilics;
+                    debt1 = debt1 + averageLiabilities;
                     if (netDebtCount == 0)
                     {
                         asset2 = item.Assets;
-                        debt1 = sumLiabilics;
+                        debt1 = averageLiabilities;
                     }
                     netDebtCount++;
 
@@ -514,15 +514,15 @@ namespace CVRConnect
                 }
 
                 //Gælds stræng
-                if (sumLiabilics != 0)
+                if (averageLiabilities != 0)
                 {
                     if (item.FinancingCosts != null)
                     {
-                        debt2 = debt2 + sumLiabilics;
+                        debt2 = debt2 + averageLiabilities;
                         financingCosts = financingCosts + item.FinancingCosts;
                         if (debtInterestCount == 0)
                         {
-                            debt2 = sumLiabilics;
+                            debt2 = averageLiabilities;
                             financingCosts = item.FinancingCosts;
                         }
                         debtInterestCount++;
@@ -559,13 +559,13 @@ namespace CVRConnect
                 }
 
                 //Gearing = Gæld / Equity
-                if (sumLiabilics != 0 && item.UltimoEquity != null)
+                if (averageLiabilities != 0 && item.UltimoEquity != null)
                 {
-                    debt4 = debt4 + sumLiabilics;
+                    debt4 = debt4 + averageLiabilities;
                     ultimoEquity2 = ultimoEquity2 + item.UltimoEquity;
                     if (gearingCount == 0)
                     {
-                        debt4 = sumLiabilics;
+                        debt4 = averageLiabilities;
                         ultimoEquity2 = item.UltimoEquity;
                     }
                     gearingCount++;
