@@ -608,8 +608,7 @@ namespace CVRConnect
                 long? shorttermReceivablesExVat = Convert.ToInt64(report.ShorttermReceivables / 1.25);
                 if (shorttermReceivablesExVat != 0 && report.Revenue != null)
                 {
-                    var daysCount = report.Revenue / shorttermReceivablesExVat;
-                    if (Convert.ToInt64(daysCount) != 0)
+                    if (Convert.ToInt64(report.Revenue / shorttermReceivablesExVat) != 0)
                     {
                         daysCreditDebtorsEndDateRevenue += report.Revenue;
                         daysCreditDebtorsEndDateShorttermReceivables += shorttermReceivablesExVat;
@@ -998,8 +997,7 @@ namespace CVRConnect
                 if (primoShorttermTradeReceivablesExVat != 0 && shorttermTradeReceivablesExVat != 0 &&
                     primoShorttermTradeReceivablesExVat + shorttermTradeReceivablesExVat != 0 && report.Revenue != null)
                 {
-                    var daysCount = report.Revenue / (primoShorttermTradeReceivablesExVat + shorttermTradeReceivablesExVat);
-                    if (Convert.ToInt64(daysCount) != 0)
+                    if (Convert.ToInt64(report.Revenue / (primoShorttermTradeReceivablesExVat + shorttermTradeReceivablesExVat)) != 0)
                     {
                         daysCreditDebtorsAarsEndDateRevenue += report.Revenue;
                         daysCreditDebtorsAarsStartDateShorttermTradeReceivables += primoShorttermTradeReceivablesExVat;

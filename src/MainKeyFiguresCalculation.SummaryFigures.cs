@@ -149,14 +149,14 @@ namespace CVRConnect
                 ds.Gearing = (decimal)averageLiabilities / (decimal)report.UltimoEquity;
             }
 
-            long? receivablesAdjusted = Convert.ToInt64((double?)report.ShorttermReceivables / 1.25);
-            if ((receivablesAdjusted != 0 && receivablesAdjusted != null)
+            long? shorttermReceivablesExVat = Convert.ToInt64(report.ShorttermReceivables / 1.25);
+            if ((shorttermReceivablesExVat != 0 && shorttermReceivablesExVat != null)
                 && report.Revenue != null && report.Revenue != 0)
             {
-                if (Convert.ToInt64(report.Revenue / receivablesAdjusted) != 0)
+                if (Convert.ToInt64(report.Revenue / shorttermReceivablesExVat) != 0)
                 {
                     ds.DaysCreditDebtors = 
-                        (long?)(365 / ((decimal?)report.Revenue / receivablesAdjusted));
+                        (long?)(365 / ((decimal?)report.Revenue / shorttermReceivablesExVat));
                 }
             }
             return ds;

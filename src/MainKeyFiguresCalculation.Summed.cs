@@ -88,7 +88,7 @@ namespace CVRConnect
             long? ultimoEquity2 = null;
 
             long daysCreditDebtorsCount = 0;
-            long? daysCreditor = null;
+            long? receivablesExVat = null;
             long? revenue4 = null;
 
             decimal EbitdaMarginCount = 0;
@@ -571,28 +571,19 @@ namespace CVRConnect
                     gearingCount++;
                 }
 
-                System.Nullable<double> DaysSalesOutstanding;
-                if (item.ShorttermReceivables == null)
-                {
-                    DaysSalesOutstanding = null;
-                }
-                else
-                {
-                    DaysSalesOutstanding = item.ShorttermReceivables / 1.25;
-                }
-                long? daysOutstanding = Convert.ToInt64(DaysSalesOutstanding);
+                long? shorttermReceivablesExVat = Convert.ToInt64(item.ShorttermReceivables / 1.25);
 
 
-                if (daysOutstanding != 0 && item.Revenue != null)
+                if (shorttermReceivablesExVat != 0 && item.Revenue != null)
                 {
-                    if (Convert.ToInt64(item.Revenue / daysOutstanding) != 0)
+                    if (Convert.ToInt64(item.Revenue / shorttermReceivablesExVat) != 0)
                     {
                         revenue4 = revenue4 + item.Revenue;
-                        daysCreditor = daysCreditor + daysOutstanding;
+                        receivablesExVat = receivablesExVat + shorttermReceivablesExVat;
                         if (daysCreditDebtorsCount == 0)
                         {
                             revenue4 = item.Revenue;
-                            daysCreditor = daysOutstanding;
+                            receivablesExVat = shorttermReceivablesExVat;
                         }
                         daysCreditDebtorsCount++;
                     }
@@ -704,7 +695,7 @@ namespace CVRConnect
             figuresSummedData.LiquidityRatio1 = (decimal?)cashAndSortCash / debtShortterm1;
             figuresSummedData.WorkingCapital = currentAssets1 - debt3;
             figuresSummedData.Gearing = (decimal?)debt4 / ultimoEquity2;
-            figuresSummedData.DaysCreditDebtors = (long?)(365 / ((decimal?)revenue4 / daysCreditor));
+            figuresSummedData.DaysCreditDebtors = (long?)(365 / ((decimal?)revenue4 / receivablesExVat));
             figuresSummedData.ReportsPrYear = reportList.Count;
             figuresSummedData.EbitdaMargin = (decimal?)ResultBefAfskrivRent / revenue5;
             figuresSummedData.DividendYield = (decimal?)dividendYield / contributedCapital;
