@@ -113,10 +113,10 @@ namespace CVRConnect
             long? grossProfitMarginAverageEndDateGrossProfit = null;
             long? grossProfitMarginAverageEndDateRevenue = null;
             decimal interestCoverageRatioAverageCount = 0;
-            decimal otherFinanceIncomeCount = 0;
+            decimal financingIncomeCount = 0;
             decimal interestCoverageFinancingCostsCount = 0;
             decimal interestCoverageOperatingProfitCount = 0;
-            long? interestCoverageRatioAverageEndDateOtherFinanceIncome = null;
+            long? interestCoverageRatioAverageEndDateFinancingIncome = null;
             long? interestCoverageRatioAverageEndDateProfitLossFromOrdinaryOperatingActivities = null;
             long? interestCoverageRatioAverageEndDateFinancingCosts = null;
             long? interestCoverageRatioAverageEndDateEarnings = null;
@@ -129,7 +129,7 @@ namespace CVRConnect
             long? financingRate2AverageEndDateShorttermLiabilitiesOtherThanProvisions = null;
             decimal liquidityRatio3AverageCount = 0;
             long? liquidityRatio3AverageEndDateCashAndCashEquivalents = null;
-            long? liquidityRatio3AverageEndDateUltimoShorterLiabilitiesOtherThanProvisions = null;
+            long? liquidityRatio3AverageEndDateUltimoShorttermLiabilitiesOtherThanProvisions = null;
             decimal assetTurnoverAarsRatioOneAverageCount = 0;
             long? assetTurnoverAarsRatioOneStartDateAssets = null;
             long? assetTurnoverAarsRatioOneEndDateAssets = null;
@@ -204,9 +204,9 @@ namespace CVRConnect
             decimal longtermAssetFinancingEquityCount = 0;
             decimal longtermAssetFinancingNoncurrentAssetsCount = 0;
             decimal longtermAssetFinancingLongtermLiabilitiesCount = 0;
-            long? avgTotalAssets2 = null;
+            long? avgNoncurrentAssets = null;
             long? avgUltimoEquity3 = null;
-            long? avgRenteBBaerendeGaeld = null;
+            long? avgRenteBaerendeGaeld = null;
             long? longtermAssetFinancingCapital = null;
 
             foreach (var report in reportList)
@@ -777,12 +777,12 @@ namespace CVRConnect
                 {
                     if (report.FinancingIncome != null)
                     {
-                        interestCoverageRatioAverageEndDateOtherFinanceIncome += report.FinancingIncome;
-                        if (otherFinanceIncomeCount == 0)
+                        interestCoverageRatioAverageEndDateFinancingIncome += report.FinancingIncome;
+                        if (financingIncomeCount == 0)
                         {
-                            interestCoverageRatioAverageEndDateOtherFinanceIncome = report.FinancingIncome;
+                            interestCoverageRatioAverageEndDateFinancingIncome = report.FinancingIncome;
                         }
-                        otherFinanceIncomeCount++;
+                        financingIncomeCount++;
                     }
 
                     if (report.FinancingCosts != null)
@@ -835,11 +835,11 @@ namespace CVRConnect
                 if (report.UltimoShorttermLiabilitiesOtherThanProvisions != null &&
                     report.CashAndCashEquivalents != null)
                 {
-                    liquidityRatio3AverageEndDateUltimoShorterLiabilitiesOtherThanProvisions += report.UltimoShorttermLiabilitiesOtherThanProvisions;
+                    liquidityRatio3AverageEndDateUltimoShorttermLiabilitiesOtherThanProvisions += report.UltimoShorttermLiabilitiesOtherThanProvisions;
                     liquidityRatio3AverageEndDateCashAndCashEquivalents += report.CashAndCashEquivalents;
                     if (liquidityRatio3AverageCount == 0)
                     {
-                        liquidityRatio3AverageEndDateUltimoShorterLiabilitiesOtherThanProvisions = report.UltimoShorttermLiabilitiesOtherThanProvisions;
+                        liquidityRatio3AverageEndDateUltimoShorttermLiabilitiesOtherThanProvisions = report.UltimoShorttermLiabilitiesOtherThanProvisions;
                         liquidityRatio3AverageEndDateCashAndCashEquivalents = report.CashAndCashEquivalents;
                     }
                     liquidityRatio3AverageCount++;
@@ -1183,20 +1183,20 @@ namespace CVRConnect
 
                     if (report.NoncurrentAssets != null)
                     {
-                        avgTotalAssets2 += report.NoncurrentAssets;
+                        avgNoncurrentAssets += report.NoncurrentAssets;
                         if (longtermAssetFinancingNoncurrentAssetsCount == 0)
                         {
-                            avgTotalAssets2 = report.NoncurrentAssets;
+                            avgNoncurrentAssets = report.NoncurrentAssets;
                         }
                         longtermAssetFinancingNoncurrentAssetsCount++;
                     }
 
                     if (report.UltimoLongtermLiabilitiesOtherThanProvisions != null)
                     {
-                        avgRenteBBaerendeGaeld += report.UltimoLongtermLiabilitiesOtherThanProvisions;
+                        avgRenteBaerendeGaeld += report.UltimoLongtermLiabilitiesOtherThanProvisions;
                         if (longtermAssetFinancingLongtermLiabilitiesCount == 0)
                         {
-                            avgRenteBBaerendeGaeld = report.UltimoLongtermLiabilitiesOtherThanProvisions;
+                            avgRenteBaerendeGaeld = report.UltimoLongtermLiabilitiesOtherThanProvisions;
                         }
                         longtermAssetFinancingLongtermLiabilitiesCount++;
                     }
@@ -1276,7 +1276,7 @@ namespace CVRConnect
                 financingRate1AverageEndDateShorttermLiabilitiesOtherThanProvisions = null;
             }
             if (financingRate2AverageEndDateShorttermLiabilitiesOtherThanProvisions == 0) financingRate2AverageEndDateShorttermLiabilitiesOtherThanProvisions = null;
-            if (liquidityRatio3AverageEndDateUltimoShorterLiabilitiesOtherThanProvisions == 0) liquidityRatio3AverageEndDateUltimoShorterLiabilitiesOtherThanProvisions = null;
+            if (liquidityRatio3AverageEndDateUltimoShorttermLiabilitiesOtherThanProvisions == 0) liquidityRatio3AverageEndDateUltimoShorttermLiabilitiesOtherThanProvisions = null;
             if (assetTurnoverAarsRatioOneStartDateAssets == 0) assetTurnoverAarsRatioOneStartDateAssets = null;
             if (assetTurnoverAarsRatioOneEndDateAssets == 0) assetTurnoverAarsRatioOneEndDateAssets = null;
             if (assetTurnoverAarsRatioOneStartDateAssets + assetTurnoverAarsRatioOneEndDateAssets == 0)
@@ -1364,7 +1364,7 @@ namespace CVRConnect
             summary.GrossProfitMargin = (decimal?)grossProfitMarginAverageEndDateGrossProfit / grossProfitMarginAverageEndDateRevenue;
             if (grossProfitMarginAverageEndDateGrossProfit != null && grossProfitMarginAverageEndDateRevenue != null) summary.GrossProfitMarginAverageCount++;
 
-            if (interestCoverageRatioAverageEndDateOtherFinanceIncome != null) interestCoverageRatioAverageEndDateEarnings = interestCoverageRatioAverageEndDateOtherFinanceIncome;
+            if (interestCoverageRatioAverageEndDateFinancingIncome != null) interestCoverageRatioAverageEndDateEarnings = interestCoverageRatioAverageEndDateFinancingIncome;
             if (interestCoverageRatioAverageEndDateProfitLossFromOrdinaryOperatingActivities != null)
                 if (interestCoverageRatioAverageEndDateEarnings != null)
                     interestCoverageRatioAverageEndDateEarnings += interestCoverageRatioAverageEndDateProfitLossFromOrdinaryOperatingActivities;
@@ -1378,8 +1378,8 @@ namespace CVRConnect
                 financingRate1AverageEndDateShorttermLiabilitiesOtherThanProvisions != null) summary.FinancingRate1AverageCount++;
             summary.FinancingRate2 = (decimal?)financingRate2AverageEndDateCurrentAssets / financingRate2AverageEndDateShorttermLiabilitiesOtherThanProvisions;
             if (financingRate2AverageEndDateCurrentAssets != null && financingRate2AverageEndDateShorttermLiabilitiesOtherThanProvisions != null) summary.FinancingRate2AverageCount++;
-            summary.LiquidityRatio3 = (decimal?)liquidityRatio3AverageEndDateCashAndCashEquivalents / liquidityRatio3AverageEndDateUltimoShorterLiabilitiesOtherThanProvisions;
-            if (liquidityRatio3AverageEndDateCashAndCashEquivalents != null && liquidityRatio3AverageEndDateUltimoShorterLiabilitiesOtherThanProvisions != null) summary.LiquidityRatio3AverageCount++;
+            summary.LiquidityRatio3 = (decimal?)liquidityRatio3AverageEndDateCashAndCashEquivalents / liquidityRatio3AverageEndDateUltimoShorttermLiabilitiesOtherThanProvisions;
+            if (liquidityRatio3AverageEndDateCashAndCashEquivalents != null && liquidityRatio3AverageEndDateUltimoShorttermLiabilitiesOtherThanProvisions != null) summary.LiquidityRatio3AverageCount++;
             summary.AssetTurnoverAarsRatio = (decimal?)assetTurnoverAarsRatioOneEndDateRevenue /
                 ((assetTurnoverAarsRatioOneStartDateAssets + assetTurnoverAarsRatioOneEndDateAssets) / 2);
             if (assetTurnoverAarsRatioOneEndDateRevenue != null && assetTurnoverAarsRatioOneStartDateAssets != null &&
@@ -1472,14 +1472,14 @@ namespace CVRConnect
             if (inventoriesAverageEndDateTotal != null && avgTotalAssets != null) summary.CurrentAssetsOfAssetsAverageCount++;
 
             if (avgUltimoEquity3 != null) longtermAssetFinancingCapital = avgUltimoEquity3;
-            if (avgRenteBBaerendeGaeld != null)
+            if (avgRenteBaerendeGaeld != null)
                 if (longtermAssetFinancingCapital != null)
-                    longtermAssetFinancingCapital += avgRenteBBaerendeGaeld;
-                else longtermAssetFinancingCapital = avgRenteBBaerendeGaeld;
-            if (avgTotalAssets2 != null)
+                    longtermAssetFinancingCapital += avgRenteBaerendeGaeld;
+                else longtermAssetFinancingCapital = avgRenteBaerendeGaeld;
+            if (avgNoncurrentAssets != null)
                 if (longtermAssetFinancingCapital != null)
-                    longtermAssetFinancingCapital -= avgTotalAssets2;
-                else longtermAssetFinancingCapital = -avgTotalAssets2;
+                    longtermAssetFinancingCapital -= avgNoncurrentAssets;
+                else longtermAssetFinancingCapital = -avgNoncurrentAssets;
             summary.LongtermAssetFinancing = (decimal?)longtermAssetFinancingCapital / inventoriesAverageEndDateTotal;
             if (longtermAssetFinancingCapital != null && inventoriesAverageEndDateTotal != null) summary.LongtermAssetFinancingAverageCount++;
 
