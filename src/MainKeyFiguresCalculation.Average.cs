@@ -1348,7 +1348,7 @@ namespace CVRConnect
             summary.ReportsPrYear = reportList.Count;
             summary.ReportsPrYearAverageCount++;
             summary.ReturnOnOperatingActAssets = (decimal?)(returnOnOperatingActAssetsOperatingProfit + returnOnOperatingActAssetsOtherFinanceIncome) /
-                ((returnOnOperatingActAssetsStartDateAssets + returnOnOperatingActAssetsEndDateAssets) / 2);
+                ((returnOnOperatingActAssetsStartDateAssets + returnOnOperatingActAssetsEndDateAssets) / numberOfBalances);
             if (returnOnOperatingActAssetsOperatingProfit != null && returnOnOperatingActAssetsOtherFinanceIncome != null &&
                 returnOnOperatingActAssetsStartDateAssets != null && returnOnOperatingActAssetsEndDateAssets != null) summary.ReturnOnOperatingActAssetsAverageCount++;
             summary.OperatingMarginOperatingAkt = (decimal?)avgOp / avgRevenue;
@@ -1381,7 +1381,7 @@ namespace CVRConnect
             summary.LiquidityRatio3 = (decimal?)liquidityRatio3AverageEndDateCashAndCashEquivalents / liquidityRatio3AverageEndDateUltimoShorttermLiabilitiesOtherThanProvisions;
             if (liquidityRatio3AverageEndDateCashAndCashEquivalents != null && liquidityRatio3AverageEndDateUltimoShorttermLiabilitiesOtherThanProvisions != null) summary.LiquidityRatio3AverageCount++;
             summary.AssetTurnoverAarsRatio = (decimal?)assetTurnoverAarsRatioOneEndDateRevenue /
-                ((assetTurnoverAarsRatioOneStartDateAssets + assetTurnoverAarsRatioOneEndDateAssets) / 2);
+                ((assetTurnoverAarsRatioOneStartDateAssets + assetTurnoverAarsRatioOneEndDateAssets) / numberOfBalances);
             if (assetTurnoverAarsRatioOneEndDateRevenue != null && assetTurnoverAarsRatioOneStartDateAssets != null &&
                 assetTurnoverAarsRatioOneEndDateAssets != null) summary.AssetTurnoverAarsRatioAverageCount++;
 
@@ -1429,7 +1429,7 @@ namespace CVRConnect
             summary.LiquidityRatio2Aars = (decimal?)liquidityRatio2AarsEndDateQuickAssets / liquidityRatio2AarsEndDateShorttermLiabilitiesOtherThanProvisions;
             if (liquidityRatio2AarsEndDateQuickAssets != null && liquidityRatio2AarsEndDateShorttermLiabilitiesOtherThanProvisions != null) summary.LiquidityRatio2AarsAverageCount++;
             summary.DaysCreditDebtorsAars = daysInYear / ((decimal?)daysCreditDebtorsAarsEndDateRevenue /
-                ((daysCreditDebtorsAarsStartDateShorttermTradeReceivables + daysCreditDebtorsAarsEndDateShorttermTradeReceivables) / 2));
+                ((daysCreditDebtorsAarsStartDateShorttermTradeReceivables + daysCreditDebtorsAarsEndDateShorttermTradeReceivables) / numberOfBalances));
             if (daysCreditDebtorsAarsEndDateRevenue != null && daysCreditDebtorsAarsStartDateShorttermTradeReceivables != null &&
                 daysCreditDebtorsAarsEndDateShorttermTradeReceivables != null) summary.DaysCreditDebtorsAarsAverageCount++;
             summary.CashRevenue = (decimal?)avgOmsaetningKassebeholdning2 / avgOmsaetningKassebeholdning;
