@@ -41,11 +41,11 @@ namespace CVRConnect
             long assetsCount = 0;
 
             decimal returnOnAssetsCount = 0;
-            long? return1 = null;
-            long? return2 = null;
+            long? returnOnAssetsAssets = null;
+            long? returnOnAssetsProfitLoss = null;
             decimal returnOnOperatingActAssetsCount = 0;
-            long? return3 = null;
-            long? return4 = null;
+            long? returnOnOperatingActAssetsAssets = null;
+            long? returnOnOperatingActAssetsProfitLoss = null;
             decimal assetTurnoverRatioCount = 0;
             long? asset1 = null;
             long? revenue1 = null;
@@ -376,24 +376,24 @@ namespace CVRConnect
                 {
                     if (item.ProfitLossFromOrdinaryActivitiesBeforeTax != null)
                     {
-                        return1 = return1 + item.Assets;
-                        return2 = return2 + item.ProfitLossFromOrdinaryActivitiesBeforeTax;
+                        returnOnAssetsAssets = returnOnAssetsAssets + item.Assets;
+                        returnOnAssetsProfitLoss = returnOnAssetsProfitLoss + item.ProfitLossFromOrdinaryActivitiesBeforeTax;
                         if (returnOnAssetsCount == 0)
                         {
-                            return1 = item.Assets;
-                            return2 = item.ProfitLossFromOrdinaryActivitiesBeforeTax;
+                            returnOnAssetsAssets = item.Assets;
+                            returnOnAssetsProfitLoss = item.ProfitLossFromOrdinaryActivitiesBeforeTax;
                         }
                         returnOnAssetsCount++;
                     }
                     //Resultat for ordinær drift / Balancesum
                     if (item.ProfitLossFromOrdinaryOperatingActivities != null)
                     {
-                        return3 = return3 + item.Assets;
-                        return4 = return4 + item.ProfitLossFromOrdinaryOperatingActivities;
+                        returnOnOperatingActAssetsAssets = returnOnOperatingActAssetsAssets + item.Assets;
+                        returnOnOperatingActAssetsProfitLoss = returnOnOperatingActAssetsProfitLoss + item.ProfitLossFromOrdinaryOperatingActivities;
                         if (returnOnOperatingActAssetsCount == 0)
                         {
-                            return3 = item.Assets;
-                            return4 = item.ProfitLossFromOrdinaryOperatingActivities;
+                            returnOnOperatingActAssetsAssets = item.Assets;
+                            returnOnOperatingActAssetsProfitLoss = item.ProfitLossFromOrdinaryOperatingActivities;
                         }
                         returnOnOperatingActAssetsCount++;
                     }
@@ -655,8 +655,8 @@ namespace CVRConnect
                     interestCoverageRatioCount++;
                 }
             }
-            if (return1 == 0) return1 = null;
-            if (return3 == 0) return3 = null;
+            if (returnOnAssetsAssets == 0) returnOnAssetsAssets = null;
+            if (returnOnOperatingActAssetsAssets == 0) returnOnOperatingActAssetsAssets = null;
             if (asset1 == 0) asset1 = null;
             if (asset2 == 0) asset2 = null;
             if (asset3 == 0) asset3 = null;
@@ -681,8 +681,8 @@ namespace CVRConnect
             if (revenue6 == 0) revenue6 = null;
             if (financingCosts2 == 0) financingCosts2 = null;
 
-            figuresSummedData.ReturnOnAssets = (decimal?)return2 / (decimal?)return1;
-            figuresSummedData.ReturnOnOperatingActAssets = (decimal?)return4 / return3;
+            figuresSummedData.ReturnOnAssets = (decimal?)returnOnAssetsProfitLoss / returnOnAssetsAssets;
+            figuresSummedData.ReturnOnOperatingActAssets = (decimal?)returnOnOperatingActAssetsProfitLoss / returnOnOperatingActAssetsAssets;
             figuresSummedData.AssetTurnoverRatio = (decimal?)revenue1 / asset1;
             figuresSummedData.NetDebt = (decimal?)debt1 / asset2;
             figuresSummedData.SolidityRatio = (decimal?)equity1 / asset3;
